@@ -1,0 +1,7 @@
+// Stand-in for the native share plug-in: prints what it would share.
+using System;
+
+public static class SocialNetworks
+{
+    public static void ShareURL(string title, string url) => Console.WriteLine("share " + title + " " + url);
+}
