@@ -155,7 +155,7 @@ public static class Scenes
             {
                 var male = civilian.AddComponent<MaleCivilian01>();
                 male.lion = lion.transform;
-                male.dist = 5;
+                male.dist = 6;
                 male.bloodEffect = bloodEffect;
                 male.BloodImage = bloodImage;
                 male.counttext = count;
@@ -173,7 +173,7 @@ public static class Scenes
                 var female = civilian.AddComponent<FemaleCivilians>();
                 female.animfemale = civilian.GetComponent<Animation>();
                 female.lion = lion.transform;
-                female.mindist = 5;
+                female.mindist = 6;
                 female.bloodEffect = bloodEffect;
                 female.BloodImage = bloodImage;
                 female.counttext = count;
