@@ -74,10 +74,11 @@ namespace UnityEngine
             }
             foreach (var r in routines.ToList())
             {
-                if (r.frame < frame && r.until <= Time.time || !r.owner || !r.owner.gameObject.activeInHierarchy)
+                bool running = r.owner && r.owner.gameObject.activeInHierarchy;
+                if (!running || r.frame < frame && r.until <= Time.time)
                 {
                     routines.Remove(r);
-                    if (r.owner && r.owner.gameObject.activeInHierarchy)
+                    if (running)
                         Step(r.owner, r.routine);
                 }
             }
