@@ -18,6 +18,7 @@ public static class Host
         {
             Execute(line);
         }
+        // The program ends here as an engine player's would: quitting writes the prefs.
         if (!Engine.quit)
         {
             Application.Quit();
