@@ -21,7 +21,6 @@ public abstract class Play : IDisposable
     protected Play()
     {
         Console.SetOut(output);
-        PlayerPrefs.path = prefs;
         Start();
     }
 
