@@ -58,10 +58,10 @@ namespace UnityEngine
                 b.awoken = true;
                 Send(b, "Awake");
             }
-            for (var start = Scripts(true).FirstOrDefault(b => !b.started); start != null; start = Scripts(true).FirstOrDefault(b => !b.started))
+            foreach (var b in Scripts(true).Where(b => !b.started))
             {
-                start.started = true;
-                Send(start, "Start");
+                b.started = true;
+                Send(b, "Start");
             }
             Touch();
             foreach (var b in Scripts(true))
