@@ -7,8 +7,6 @@ using Xunit;
 /// <summary>One test for each job of the game, named after it.</summary>
 public class JobTests : Play
 {
-    static float Volume(string name) => Get(name).GetComponent<AudioSource>().volume;
-
     static float Yaw => (Lion.eulerAngles.y + 180) % 360 - 180;
 
     static bool Radar => Get("LION").GetComponent<RadarSystem>().enabled;

@@ -52,6 +52,8 @@ public abstract class Play : IDisposable
 
     protected static bool On(string name) => Get(name).activeInHierarchy;
 
+    protected static float Volume(string name) => Get(name).GetComponent<AudioSource>().volume;
+
     protected static Transform Lion => Get("LION").transform;
 
     protected static string Playing(string name) => Get(name).GetComponent<Animation>().playing;

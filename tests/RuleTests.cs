@@ -83,7 +83,7 @@ public class RuleTests : Play
             Do("wait 0.05");
             Assert.Equal(known, !On("MusicOffButton") && !On("SoundOffButton"));
             Assert.True(On("MusicOnButton") && On("SoundOnButton"));
-            Assert.Equal(1, Get("MenuMusic").GetComponent<AudioSource>().volume);
+            Assert.Equal(1, Volume("MenuMusic"));
         }
     }
 
