@@ -291,6 +291,7 @@ public class ButtonsScripts : MonoBehaviour
         }
         GameObject.Find("LION").GetComponent<RadarSystem>().enabled = true;
         pausedadsbool = false;
+        CancelInvoke("pauseAds");
         hideAdmobBanner();
     }
     /// <summary>

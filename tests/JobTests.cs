@@ -314,6 +314,9 @@ public class JobTests : Play
         Assert.False(On("LevelPaused"));
         Assert.True(On("PauseButton") && On("ScreenButtons") && On("Joystick") && Radar);
         Assert.Equal(2, Printed("ad: hide banner"));
+        // Resumed before the pause ad was due: time keeps running.
+        Do("click ButtonsScripts.pauseGame", "wait 1", "click ButtonsScripts.resume", "wait 1.5");
+        Assert.Equal(1, Time.timeScale);
 
         Do("click ButtonsScripts.restart", "wait 0.05");
         Assert.Equal("AngryLionLevel01", Application.loadedLevelName);

@@ -162,6 +162,11 @@ namespace UnityEngine
         internal static void Invoke(MonoBehaviour owner, string method, float delay) =>
             invokes.Enqueue((owner, method), (Time.time + delay, invokeCount++));
 
+        internal static void CancelInvoke(MonoBehaviour owner, string method)
+        {
+            while (invokes.Remove((owner, method), out _, out _)) { }
+        }
+
         internal static void Step(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine.MoveNext())

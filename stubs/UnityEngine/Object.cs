@@ -96,6 +96,9 @@ namespace UnityEngine
         /// <summary>Calls the named method of this script after that many seconds of scaled time.</summary>
         public void Invoke(string methodName, float time) => Engine.Invoke(this, methodName, time);
 
+        /// <summary>Drops this script's pending Invokes of the named method.</summary>
+        public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
+
         /// <summary>Runs the named IEnumerator method of this script to its first yield, then once a frame.</summary>
         public void StartCoroutine(string methodName) => Engine.Step(this, (System.Collections.IEnumerator)Engine.Send(this, methodName));
 
