@@ -26,12 +26,12 @@ public class zebraMove : MonoBehaviour {
             startrun = false;
         }
 
-        // Only maxDist is checked. Every frame within range sets startrun, so the run cross-fade
-        // is requested again on the next frame.
+        // Every frame within maxDist sets startrun, so the run cross-fade is requested again on the
+        // next frame; within minDist dead is set too, and the death animation wins.
         if (Vector3.Distance(transform.position, lion.position) < maxDist)
         {
             startrun = true;
-            dead = false;
+            dead = Vector3.Distance(transform.position, lion.position) < minDist;
         }
     }
 

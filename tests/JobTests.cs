@@ -361,6 +361,8 @@ public class JobTests : Play
         Assert.Null(Playing("Zebra"));
         Do("click MoveScripts.OnButtonDown", "click MoveScripts.backmove", "wait 2");
         Assert.Equal("maleRun", Playing("Zebra"));
+        Do("wait 2");
+        Assert.Equal("maleDeath01", Playing("Zebra"));
     }
 
     [Fact]
