@@ -87,7 +87,7 @@ public class MoveScripts : MonoBehaviour{
 	void Update(){
 		// Horizontal is tested before vertical, so a diagonal push turns the lion rather than
 		// moving it straight.
-		if(kh_joystic_Handle.position.x > 0.001f){
+		if(kh_joystic_Handle.position.x > 0.2f){
 			Debug.Log("right  ");
 			moveRight();
 		}else if(kh_joystic_Handle.position.x < -0.2f){

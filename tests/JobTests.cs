@@ -207,6 +207,9 @@ public class JobTests : Play
         Do("click ButtonsScripts.joystick", "drag -40 0", "wait 0.5", "release", "wait 0.05");
         Assert.Equal(0, Yaw, 2);
         Assert.Equal("idle", Playing("LION"));
+        // Forward with a slight lean to the right still walks straight.
+        Do("drag 2 40", "wait 0.5", "release");
+        Assert.Equal(0, Yaw, 2);
     }
 
     [Fact]
