@@ -10,9 +10,6 @@ namespace AdColony
         None = 0,
         Badge = 1,
         Sound = 2,
-        /// <summary>
-        /// Alert is 3, which has the same bits as Badge | Sound.
-        /// </summary>
-        Alert = 3
+        Alert = 4
     };
 }
