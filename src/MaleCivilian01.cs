@@ -32,7 +32,7 @@ public class MaleCivilian01 : MonoBehaviour
     public GameObject joystickScript;
     public GameObject hidepauseBTN;
 
-    bool completeads;
+    static bool completeads;
     public static int countpeople;
     public Text counttext;
     public Text counttext2;
@@ -102,7 +102,7 @@ public class MaleCivilian01 : MonoBehaviour
     void Update()
     {
         // When the count reaches 0 or below, levelComp is scheduled every frame; completeads in
-        // levelComp makes levelCompleted run only once per civilian instance.
+        // levelComp, shared by all civilians, makes levelCompleted run only once per level.
         if (Application.loadedLevelName == "AngryLionLevel01" && countpeople <= 0)
         {
             Invoke("levelComp", 2);
