@@ -186,7 +186,7 @@ public class ButtonsScripts : MonoBehaviour
                 level5imagelock.SetActive(false);
                 selectionLevelpanel.SetActive(false);
                 // The quit ad is delayed 1 second after the panel opens; closing the panel with
-                // Back shows it immediately.
+                // Back shows it immediately instead.
                 Invoke("quit_ad", 1);
                 showAdmobBanner();
 
@@ -195,6 +195,7 @@ public class ButtonsScripts : MonoBehaviour
             {
                 quitPanel.SetActive(false);
                 mainMenuPanel.SetActive(true);
+                CancelInvoke("quit_ad");
                 quit_ad();
                 showAdmobBanner();
             }
