@@ -74,6 +74,7 @@ public class ButtonsScripts : MonoBehaviour
         {
             play();
             menuopen = false;
+            MaleCivilian01.isLevel_complete = true;
             showAdmobBanner();
 
         }
