@@ -17,7 +17,7 @@ public class MoveScripts : MonoBehaviour{
 	public Transform MaleCivilian1,MaleCivilian2,MaleCivilian3,MaleCivilian4,MaleCivilian5,MaleCivilian6,femaleCivilian1,femaleCivilian2;
 	public MaleCivilian01 objmale;
 	bool moveahead,moveback,moveright,moveleft,run,pause,clawsAttack,isJoystick,roarBool;
-	kh_joystic_Handle ah;
+	kh_joystic_Handle handle;
 
 	public GameObject male1,male2,male3,male4,male5,male6,Fmale1,Fmale2;
 	public AudioClip LionAttackSound;
