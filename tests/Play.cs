@@ -77,7 +77,7 @@ public abstract class Play : IDisposable
         }
     }
 
-    /// <summary>Holds the forward button until the condition holds, a tenth of a second at a time.</summary>
+    /// <summary>Holds the forward button until the condition holds, checking every 0.02 s.</summary>
     protected static void Forward(Func<bool> until)
     {
         Do("click MoveScripts.OnButtonDown", "click MoveScripts.moveforward");

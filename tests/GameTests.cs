@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test for each job of the game, named after it.</summary>
-public class JobTests : Play
+/// <summary>One test for each thing the game does, named after it.</summary>
+public class GameTests : Play
 {
     static float Yaw => (Lion.eulerAngles.y + 180) % 360 - 180;
 
